@@ -40,6 +40,7 @@ using System.Data.SqlClient;
             command.CommandText = "DonHang_Update";
             command.CommandType = CommandType.StoredProcedure;
 
+            command.Parameters.AddWithValue("@ID", _DonHang.ID);
             command.Parameters.AddWithValue("@SanPham_ID", _DonHang.SanPham_ID);
             command.Parameters.AddWithValue("@SoLuong", _DonHang.SoLuong);
             command.Parameters.AddWithValue("@GiaBan", _DonHang.GiaBan);
