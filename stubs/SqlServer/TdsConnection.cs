@@ -32,7 +32,6 @@ sealed class TdsConnection(TcpClient client, Database database)
                         case 0x10: Login(message, output); break;
                         case 0x01: Batch(message, output); break;
                         case 0x03: Rpc(message, output); break;
-                        case 0x06: WriteDone(output, Done, 0x20, 0); break; // attention
                         default: throw new InvalidDataException($"TDS message type {type}");
                     }
                     Send(((MemoryStream)output.BaseStream).ToArray());
@@ -198,18 +197,14 @@ sealed class TdsConnection(TcpClient client, Database database)
         byte type = reader.ReadByte();
         switch (type)
         {
-            case 0x26: case 0x68: case 0x6F: // INTN, BITN, DATETIMN
+            case 0x26: case 0x68: // INTN, BITN
             {
                 reader.ReadByte();
                 byte[] bytes = reader.ReadBytes(reader.ReadByte());
                 if (bytes.Length == 0) return null;
                 if (type == 0x68) return bytes[0] != 0;
-                if (type == 0x6F)
-                    return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(bytes, 0))
-                        .AddTicks(BitConverter.ToUInt32(bytes, 4) * TimeSpan.TicksPerSecond / 300);
                 return bytes.Length switch
                 {
-                    1 => bytes[0],
                     2 => BitConverter.ToInt16(bytes),
                     4 => BitConverter.ToInt32(bytes),
                     _ => (object)BitConverter.ToInt64(bytes),
@@ -253,7 +248,7 @@ sealed class TdsConnection(TcpClient client, Database database)
         return (parts[0], parts.Skip(1).Where(p => p.Length > 0).ToArray());
     }
 
-    static int IntegerSize(string name) => name switch { "bigint" => 8, "int" => 4, "smallint" => 2, "tinyint" => 1, _ => 0 };
+    static int IntegerSize(string name) => name switch { "bigint" => 8, "int" => 4, "smallint" => 2, _ => 0 };
 
     static void WriteTypeInfo(BinaryWriter output, string type)
     {
@@ -261,7 +256,7 @@ sealed class TdsConnection(TcpClient client, Database database)
         if (IntegerSize(name) > 0) output.Write([0x26, (byte)IntegerSize(name)]);
         else if (name == "bit") output.Write([0x68, 1]);
         else if (name == "datetime") output.Write([0x6F, 8]);
-        else if (name is "decimal" or "numeric")
+        else if (name == "decimal")
             output.Write([0x6A, 17, byte.Parse(numbers[0]), numbers.Length > 1 ? byte.Parse(numbers[1]) : (byte)0]);
         else
         {
@@ -297,7 +292,7 @@ sealed class TdsConnection(TcpClient client, Database database)
             output.Write((date.Date - new DateTime(1900, 1, 1)).Days);
             output.Write((uint)Math.Round(date.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond));
         }
-        else if (name is "decimal" or "numeric")
+        else if (name == "decimal")
         {
             decimal number = Convert.ToDecimal(value, invariant);
             int scale = numbers.Length > 1 ? int.Parse(numbers[1]) : 0;
