@@ -56,8 +56,8 @@ sealed class Database
         }
     }
 
-    /// <summary>Runs a stored procedure. Its parameters are bound from the arguments, which hold their final
-    /// values afterwards (output parameters included).</summary>
+    /// <summary>Runs a stored procedure. Its parameters are bound from the arguments (a dictionary that
+    /// ignores case, as SQL Server does), which hold their final values afterwards, output parameters included.</summary>
     public List<StatementResult> Call(string name, Dictionary<string, object> arguments, out Procedure procedure)
     {
         if (!_procedures.TryGetValue(name, out procedure))
@@ -67,14 +67,11 @@ sealed class Database
                 throw new SqlError(8145, $"{argument} is not a parameter for procedure {procedure.Name}.");
         var variables = new Dictionary<string, object>();
         foreach (Parameter parameter in procedure.Parameters)
-        {
-            string key = arguments.Keys.FirstOrDefault(k => k.Equals(parameter.Name, StringComparison.OrdinalIgnoreCase))
-                ?? throw new SqlError(201, $"Procedure or function '{procedure.Name}' expects parameter '{parameter.Name}', which was not supplied.");
-            variables[parameter.Name] = arguments[key];
-        }
+            variables[parameter.Name] = arguments.TryGetValue(parameter.Name, out object value) ? value
+                : throw new SqlError(201, $"Procedure or function '{procedure.Name}' expects parameter '{parameter.Name}', which was not supplied.");
         List<StatementResult> results = Execute(procedure.Statements, variables);
         foreach (Parameter parameter in procedure.Parameters)
-            arguments[arguments.Keys.First(k => k.Equals(parameter.Name, StringComparison.OrdinalIgnoreCase))] = variables[parameter.Name];
+            arguments[parameter.Name] = variables[parameter.Name];
         return results;
     }
 

@@ -129,7 +129,7 @@ sealed class TdsConnection(TcpClient client, Database database)
             arguments.Add((parameterName, isOutput, ReadValue(reader)));
         }
         bool executeSql = name == "#10"; // sp_executesql: the statement, its declarations, then its parameters
-        var values = arguments.Skip(executeSql ? 2 : 0).ToDictionary(a => a.Name, a => a.Value);
+        var values = arguments.Skip(executeSql ? 2 : 0).ToDictionary(a => a.Name, a => a.Value, StringComparer.OrdinalIgnoreCase);
         Procedure procedure = null;
         Answer(output, DoneProc, () =>
         {
