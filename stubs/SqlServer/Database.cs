@@ -57,8 +57,9 @@ sealed class Database
     }
 
     /// <summary>Runs a stored procedure. Its parameters are bound from the arguments (a dictionary that
-    /// ignores case, as SQL Server does), which hold their final values afterwards, output parameters included.</summary>
-    public List<StatementResult> Call(string name, Dictionary<string, object> arguments, out Procedure procedure)
+    /// ignores case, as SQL Server does), which hold their final values afterwards, output parameters included.
+    /// The return status is the n of its RETURN n, else 0.</summary>
+    public List<StatementResult> Call(string name, Dictionary<string, object> arguments, out Procedure procedure, out int returnStatus)
     {
         if (!_procedures.TryGetValue(name, out procedure))
             throw new SqlError(2812, $"Could not find stored procedure '{name}'.");
@@ -69,7 +70,7 @@ sealed class Database
         foreach (Parameter parameter in procedure.Parameters)
             variables[parameter.Name] = arguments.TryGetValue(parameter.Name, out object value) ? value
                 : throw new SqlError(201, $"Procedure or function '{procedure.Name}' expects parameter '{parameter.Name}', which was not supplied.");
-        List<StatementResult> results = Execute(procedure.Statements, variables);
+        List<StatementResult> results = Execute(procedure.Statements, variables, out returnStatus);
         foreach (Parameter parameter in procedure.Parameters)
             arguments[parameter.Name] = variables[parameter.Name];
         return results;
@@ -77,17 +78,18 @@ sealed class Database
 
     /// <summary>Runs a batch of statements separated by ';', with its parameters.</summary>
     public List<StatementResult> Execute(string batch, Dictionary<string, object> variables) =>
-        Execute(SplitTopLevel(batch, ';'), variables);
+        Execute(SplitTopLevel(batch, ';'), variables, out _);
 
-    List<StatementResult> Execute(List<string> statements, Dictionary<string, object> variables)
+    List<StatementResult> Execute(List<string> statements, Dictionary<string, object> variables, out int returnStatus)
     {
         var results = new List<StatementResult>();
+        returnStatus = 0;
         lock (_connection)
         {
             foreach (string statement in statements)
             {
                 string sql = Translate(statement);
-                Match set = Regex.Match(sql, @"^SET\s+(@\w+)\s*=\s*(.*)$", Ci);
+                Match set = Regex.Match(sql, @"^(?:SET\s+(@\w+)\s*=|RETURN\b)\s*(.*)$", Ci);
                 using SqliteCommand command = _connection.CreateCommand();
                 command.CommandText = set.Success ? "SELECT " + set.Groups[2].Value : sql;
                 foreach (var variable in variables)
@@ -96,8 +98,14 @@ sealed class Database
                 {
                     if (set.Success)
                     {
-                        variables[set.Groups[1].Value] = command.ExecuteScalar();
-                        continue;
+                        object value = command.ExecuteScalar();
+                        if (set.Groups[1].Success)
+                        {
+                            variables[set.Groups[1].Value] = value;
+                            continue;
+                        }
+                        returnStatus = Convert.ToInt32(value); // RETURN n ends the procedure
+                        break;
                     }
                     using SqliteDataReader reader = command.ExecuteReader();
                     results.Add(reader.FieldCount == 0

@@ -131,10 +131,11 @@ sealed class TdsConnection(TcpClient client, Database database)
         bool executeSql = name == "#10"; // sp_executesql: the statement, its declarations, then its parameters
         var values = arguments.Skip(executeSql ? 2 : 0).ToDictionary(a => a.Name, a => a.Value, StringComparer.OrdinalIgnoreCase);
         Procedure procedure = null;
+        int returnStatus = 0;
         Answer(output, DoneProc, () =>
         {
             output.Write((byte)0x79); // RETURNSTATUS
-            output.Write(0);
+            output.Write(returnStatus);
             for (ushort i = 0; i < arguments.Count; i++)
             {
                 if (!arguments[i].Output) continue;
@@ -148,7 +149,7 @@ sealed class TdsConnection(TcpClient client, Database database)
                 WriteTypeInfo(output, type);
                 WriteValue(output, type, values[arguments[i].Name]);
             }
-        }, () => executeSql ? database.Execute((string)arguments[0].Value, values) : database.Call(name, values, out procedure));
+        }, () => executeSql ? database.Execute((string)arguments[0].Value, values) : database.Call(name, values, out procedure, out returnStatus));
     }
 
     /// <summary>Writes the results of a batch or a call, each statement closed by a DONE token with its
@@ -222,19 +223,32 @@ sealed class TdsConnection(TcpClient client, Database database)
                 return new decimal(BitConverter.ToInt32(magnitude, 0), BitConverter.ToInt32(magnitude, 4),
                     BitConverter.ToInt32(magnitude, 8), !positive, scale);
             }
-            case 0xE7: // NVARCHAR, PLP when its maximum length is 0xFFFF
+            case 0x6F: // DATETIMN: days since 1900-01-01, then three-hundredths of a second
+            {
+                reader.ReadByte();
+                if (reader.ReadByte() == 0) return null;
+                return new DateTime(1900, 1, 1).AddDays(reader.ReadInt32())
+                    .AddTicks((long)Math.Round(reader.ReadUInt32() * (double)TimeSpan.TicksPerSecond / 300));
+            }
+            case 0xA5: case 0xE7: // BIGVARBINARY, NVARCHAR: PLP when the maximum length is 0xFFFF
             {
                 ushort maximum = reader.ReadUInt16();
-                reader.ReadBytes(Collation.Length);
+                if (type == 0xE7) reader.ReadBytes(Collation.Length);
+                byte[] bytes;
                 if (maximum != 0xFFFF)
                 {
                     ushort length = reader.ReadUInt16();
-                    return length == 0xFFFF ? null : Encoding.Unicode.GetString(reader.ReadBytes(length));
+                    if (length == 0xFFFF) return null;
+                    bytes = reader.ReadBytes(length);
                 }
-                if (reader.ReadUInt64() == ulong.MaxValue) return null;
-                var text = new MemoryStream();
-                for (uint chunk; (chunk = reader.ReadUInt32()) != 0;) text.Write(reader.ReadBytes((int)chunk));
-                return Encoding.Unicode.GetString(text.ToArray());
+                else
+                {
+                    if (reader.ReadUInt64() == ulong.MaxValue) return null;
+                    var data = new MemoryStream();
+                    for (uint chunk; (chunk = reader.ReadUInt32()) != 0;) data.Write(reader.ReadBytes((int)chunk));
+                    bytes = data.ToArray();
+                }
+                return type == 0xA5 ? bytes : Encoding.Unicode.GetString(bytes);
             }
             default:
                 throw new InvalidDataException($"The stand-in does not read TDS type 0x{type:X2}");
@@ -258,6 +272,11 @@ sealed class TdsConnection(TcpClient client, Database database)
         else if (name == "datetime") output.Write([0x6F, 8]);
         else if (name == "decimal")
             output.Write([0x6A, 17, byte.Parse(numbers[0]), numbers.Length > 1 ? byte.Parse(numbers[1]) : (byte)0]);
+        else if (name == "varbinary")
+        {
+            output.Write((byte)0xA5);
+            output.Write(numbers[0] == "max" ? (ushort)0xFFFF : ushort.Parse(numbers[0]));
+        }
         else
         {
             output.Write((byte)0xE7);
@@ -269,11 +288,11 @@ sealed class TdsConnection(TcpClient client, Database database)
     static void WriteValue(BinaryWriter output, string type, object value)
     {
         var (name, numbers) = Parse(type);
-        bool plp = name == "nvarchar" && (numbers.Length == 0 || numbers[0] == "max");
+        bool plp = (name is "nvarchar" or "varbinary") && (numbers.Length == 0 || numbers[0] == "max");
         if (value is null or DBNull)
         {
             if (plp) output.Write(ulong.MaxValue);
-            else if (name == "nvarchar") output.Write((ushort)0xFFFF);
+            else if (name is "nvarchar" or "varbinary") output.Write((ushort)0xFFFF);
             else output.Write((byte)0);
             return;
         }
@@ -305,7 +324,7 @@ sealed class TdsConnection(TcpClient client, Database database)
         }
         else
         {
-            byte[] text = Encoding.Unicode.GetBytes(Convert.ToString(value, invariant));
+            byte[] text = value as byte[] ?? Encoding.Unicode.GetBytes(Convert.ToString(value, invariant));
             if (!plp)
             {
                 output.Write((ushort)text.Length);
