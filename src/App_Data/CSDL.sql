@@ -659,3 +659,33 @@ CREATE PROCEDURE DonViTienTes_SelectAll
 AS
     SELECT * FROM DonViTienTe WHERE CoXoa = 0 ORDER BY ID;
 GO
+
+-- Hồ sơ thành viên (ProfileCommon): System.Web.Profile.SqlProfileProvider, mà Web.config chọn, gọi ba procedure này
+CREATE TABLE aspnet_Profile (
+    ApplicationName nvarchar(256) NOT NULL,
+    UserName nvarchar(256) NOT NULL,
+    PropertyNames nvarchar(max) NOT NULL,
+    PropertyValuesString nvarchar(max) NOT NULL,
+    PropertyValuesBinary varbinary(max) NOT NULL,
+    IsUserAnonymous bit NOT NULL DEFAULT 0,
+    LastUpdatedDate datetime NOT NULL
+)
+GO
+-- 0: bảng hồ sơ (feature 'profile', phiên bản '1') đã có
+CREATE PROCEDURE aspnet_CheckSchemaVersion @Feature nvarchar(128), @CompatibleSchemaVersion nvarchar(128)
+AS
+    RETURN CASE WHEN LOWER(@Feature) = 'profile' AND @CompatibleSchemaVersion = '1' THEN 0 ELSE 1 END;
+GO
+CREATE PROCEDURE aspnet_Profile_GetProperties @ApplicationName nvarchar(256), @UserName nvarchar(256), @CurrentTimeUtc datetime
+AS
+    SELECT PropertyNames, PropertyValuesString, PropertyValuesBinary FROM aspnet_Profile
+    WHERE ApplicationName = @ApplicationName AND UserName = @UserName;
+GO
+CREATE PROCEDURE aspnet_Profile_SetProperties @ApplicationName nvarchar(256), @PropertyNames nvarchar(max),
+    @PropertyValuesString nvarchar(max), @PropertyValuesBinary varbinary(max), @UserName nvarchar(256),
+    @IsUserAnonymous bit, @CurrentTimeUtc datetime
+AS
+    DELETE FROM aspnet_Profile WHERE ApplicationName = @ApplicationName AND UserName = @UserName;
+    INSERT INTO aspnet_Profile (ApplicationName, UserName, PropertyNames, PropertyValuesString, PropertyValuesBinary, IsUserAnonymous, LastUpdatedDate)
+    VALUES (@ApplicationName, @UserName, @PropertyNames, @PropertyValuesString, @PropertyValuesBinary, @IsUserAnonymous, @CurrentTimeUtc);
+GO
