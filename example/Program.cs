@@ -60,5 +60,20 @@ class Program
         DonHang _donHangDaLuu = DonHang_BLL.LayRaTheoID(_donHangID);
         Console.WriteLine("Đơn hàng #{0}: {1} x {2} ({3}), thanh toán {4}, khách {5}", _donHangDaLuu.ID,
             _donHangDaLuu.SoLuong, _donHangDaLuu.TenSP, _donHangDaLuu.AnhSP, _donHangDaLuu.ThanhToan, _donHangDaLuu.TenKhach);
+
+        //Phần việc của máy chủ web: ASP.NET tìm lớp ProfileCommon trong mã đã biên dịch của site
+        AppDomain.CurrentDomain.TypeResolve += (sender, args) => typeof(ProfileCommon).Assembly;
+
+        //Hồ sơ của thành viên đã đăng nhập, như trang gọi Profile.GetProfile
+        ProfileCommon _hoSo = new ProfileCommon().GetProfile("nguyenvanan");
+        _hoSo.FullName = _donHang.TenKhach;
+        _hoSo.City = "Hà Nội";
+        _hoSo.Email = _donHang.Email;
+        _hoSo.Money = 12.5m;
+        _hoSo.Save();
+
+        ProfileCommon _hoSoDaLuu = new ProfileCommon().GetProfile("nguyenvanan");
+        Console.WriteLine("Hồ sơ của {0}: {1} / {2} / {3}, số dư {4}", "nguyenvanan",
+            _hoSoDaLuu.FullName, _hoSoDaLuu.City, _hoSoDaLuu.Email, _hoSoDaLuu.Money);
     }
 }
