@@ -89,19 +89,20 @@ sealed class Database
             foreach (string statement in statements)
             {
                 string sql = Translate(statement);
-                Match set = Regex.Match(sql, @"^(?:SET\s+(@\w+)\s*=|RETURN\b)\s*(.*)$", Ci);
+                // SET @v = expression, or RETURN expression: the expression is a scalar
+                Match scalar = Regex.Match(sql, @"^(?:SET\s+(@\w+)\s*=|RETURN\b)\s*(.*)$", Ci);
                 using SqliteCommand command = _connection.CreateCommand();
-                command.CommandText = set.Success ? "SELECT " + set.Groups[2].Value : sql;
+                command.CommandText = scalar.Success ? "SELECT " + scalar.Groups[2].Value : sql;
                 foreach (var variable in variables)
                     command.Parameters.AddWithValue(variable.Key, variable.Value ?? DBNull.Value);
                 try
                 {
-                    if (set.Success)
+                    if (scalar.Success)
                     {
                         object value = command.ExecuteScalar();
-                        if (set.Groups[1].Success)
+                        if (scalar.Groups[1].Success)
                         {
-                            variables[set.Groups[1].Value] = value;
+                            variables[scalar.Groups[1].Value] = value;
                             continue;
                         }
                         returnStatus = Convert.ToInt32(value); // RETURN n ends the procedure
