@@ -158,14 +158,16 @@ public class NoiDungTest
     }
 
     [Fact]
-    public void DonViTienTe_ThemSuaXoa_SuaTheoTieuDe_XoaLogic()
+    public void DonViTienTe_ThemSuaXoa_SuaTheoID_XoaLogic()
     {
         string _tieuDe = "USD-" + Guid.NewGuid().ToString("N").Substring(0, 8);
         int _donViID = DonViTienTe_BLL.ThemMoi(new DonViTienTe { TieuDe = _tieuDe, GhiChu = "Đô la" });
-        DonViTienTe_BLL.Sua(new DonViTienTe { TieuDe = _tieuDe, GhiChu = "Đô la Mỹ" });
+        int _donViCungTenID = DonViTienTe_BLL.ThemMoi(new DonViTienTe { TieuDe = _tieuDe, GhiChu = "Đô la" });
+        DonViTienTe_BLL.Sua(new DonViTienTe { ID = _donViID, TieuDe = _tieuDe + "-US", GhiChu = "Đô la Mỹ" });
 
         DonViTienTe _donVi = DonViTienTe_BLL.LayRaTheoID(_donViID);
-        Assert.Equal(_tieuDe, _donVi.TieuDe);
+        Assert.Equal(_tieuDe + "-US", _donVi.TieuDe);
+        Assert.Equal("Đô la", DonViTienTe_BLL.LayRaTheoID(_donViCungTenID).GhiChu);
         Assert.Equal("Đô la Mỹ", _donVi.GhiChu);
         Assert.True(MayChuCSDL.CoDong(DonViTienTe_BLL.LayRaTatCa(), _donViID));
         DonViTienTe_BLL.XoaLogic(_donVi);

@@ -637,15 +637,15 @@ AS
     DELETE FROM CauHinhHeThong WHERE TenKhoa = @TenKhoa;
 GO
 
--- Đơn vị tiền tệ (DonViTienTe_Update sửa theo TieuDe)
+-- Đơn vị tiền tệ
 CREATE PROCEDURE DonViTienTe_Insert @TieuDe nvarchar(50), @GhiChu nvarchar(500), @ID int OUTPUT
 AS
     INSERT INTO DonViTienTe (TieuDe, GhiChu) VALUES (@TieuDe, @GhiChu);
     SET @ID = SCOPE_IDENTITY();
 GO
-CREATE PROCEDURE DonViTienTe_Update @TieuDe nvarchar(50), @GhiChu nvarchar(500), @CoXoa bit
+CREATE PROCEDURE DonViTienTe_Update @ID int, @TieuDe nvarchar(50), @GhiChu nvarchar(500), @CoXoa bit
 AS
-    UPDATE DonViTienTe SET GhiChu = @GhiChu, CoXoa = @CoXoa WHERE TieuDe = @TieuDe;
+    UPDATE DonViTienTe SET TieuDe = @TieuDe, GhiChu = @GhiChu, CoXoa = @CoXoa WHERE ID = @ID;
 GO
 CREATE PROCEDURE DonViTienTe_Select @ID int
 AS

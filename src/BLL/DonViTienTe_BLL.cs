@@ -30,6 +30,7 @@ public static class DonViTienTe_BLL
         _Command.CommandType = CommandType.StoredProcedure;
 
 
+        _Command.Parameters.AddWithValue("@ID", _donViTienTe.ID);
         _Command.Parameters.AddWithValue("@TieuDe", _donViTienTe.TieuDe);
         _Command.Parameters.AddWithValue("@GhiChu", _donViTienTe.GhiChu);
         _Command.Parameters.AddWithValue("@CoXoa", _donViTienTe.CoXoa);
