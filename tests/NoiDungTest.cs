@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using Entity;
 using Xunit;
@@ -191,5 +192,17 @@ public class NoiDungTest
         Assert.Equal("", _donHang.TenSP);
         Assert.Equal("", TrangDong_BLL.LayRaTheoID("khong-co").TieuDe);
         Assert.Equal("", CauHinhHeThong_BLL.LayRaTheoKhoa("khong-co").TenKhoa);
+    }
+
+    [Fact]
+    public void DataProvider_LenhLoi_VanDongKetNoi()
+    {
+        SqlCommand _lenhThieuThamSo = new SqlCommand("DonViTienTe_Delete") { CommandType = CommandType.StoredProcedure };
+        Assert.Throws<SqlException>(() => DataProvider.ExecuteNoneQuery(_lenhThieuThamSo));
+        Assert.Equal(ConnectionState.Closed, _lenhThieuThamSo.Connection.State);
+
+        SqlCommand _lenhKhongCoSo = new SqlCommand("SELECT MAX(ID) FROM DonViTienTe WHERE ID < 0");
+        Assert.Throws<FormatException>(() => DataProvider.ExecuteScalar(_lenhKhongCoSo));
+        Assert.Equal(ConnectionState.Closed, _lenhKhongCoSo.Connection.State);
     }
 }

@@ -25,8 +25,14 @@ using System.Web.UI.WebControls;
             SqlConnection connection = new SqlConnection(ConnectionString);
             command.Connection = connection;
             connection.Open();
-            command.ExecuteNonQuery();
-            connection.Close();
+            try
+            {
+                command.ExecuteNonQuery();
+            }
+            finally
+            {
+                connection.Close();
+            }
         }
 
         public static int ExecuteScalar(SqlCommand command)
@@ -35,8 +41,14 @@ using System.Web.UI.WebControls;
             SqlConnection connection = new SqlConnection(ConnectionString);
             command.Connection = connection;
             connection.Open();
-            result = int.Parse(command.ExecuteScalar().ToString());
-            connection.Close();
+            try
+            {
+                result = int.Parse(command.ExecuteScalar().ToString());
+            }
+            finally
+            {
+                connection.Close();
+            }
 
             return result;
 
