@@ -34,11 +34,18 @@ public static class ThaoTacVoiAnh
 
 
         //Resize large image and save
-        System.Drawing.Bitmap newImage = new System.Drawing.Bitmap(fullSizeImg, newWidth, newHeight);
+        System.Drawing.Bitmap newImage = null;
+        try
+        {
+            newImage = new System.Drawing.Bitmap(fullSizeImg, newWidth, newHeight);
 
-        newImage.Save(ImageSavePath, thisFormat);
-
-        fullSizeImg.Dispose();
-        newImage.Dispose();
+            newImage.Save(ImageSavePath, thisFormat);
+        }
+        finally
+        {
+            fullSizeImg.Dispose();
+            if (newImage != null)
+                newImage.Dispose();
+        }
     }
 }
