@@ -168,8 +168,9 @@ public class NoiDungTest
 
         DonViTienTe _donVi = DonViTienTe_BLL.LayRaTheoID(_donViID);
         Assert.Equal(_tieuDe + "-US", _donVi.TieuDe);
-        Assert.Equal("Đô la", DonViTienTe_BLL.LayRaTheoID(_donViCungTenID).GhiChu);
         Assert.Equal("Đô la Mỹ", _donVi.GhiChu);
+        Assert.Equal("Đô la", DonViTienTe_BLL.LayRaTheoID(_donViCungTenID).GhiChu);
+        DonViTienTe_BLL.Xoa(_donViCungTenID);
         Assert.True(MayChuCSDL.CoDong(DonViTienTe_BLL.LayRaTatCa(), _donViID));
         DonViTienTe_BLL.XoaLogic(_donVi);
         Assert.False(MayChuCSDL.CoDong(DonViTienTe_BLL.LayRaTatCa(), _donViID));
