@@ -69,8 +69,7 @@ using System.Web.UI.WebControls;
             adapter.Fill(dtTemp);
 
             //Tao reader từ dataTable
-            DataTableReader dataTableReader = dtTemp.CreateDataReader();
-            return dataTableReader;
+            return dtTemp.CreateDataReader();
         }
 
         /// <summary>

@@ -100,7 +100,6 @@ public static class LoaiSanPham_BLL
         cmd.Parameters.AddWithValue("@NLSP_ID", _NLSP_ID);
         cmd.Parameters.AddWithValue("@PageIndex", pageIndex);
         cmd.Parameters.AddWithValue("@PageSize", pageSize);
-        DataSet dataset = DataProvider.ExecuteDataSet(cmd, out totalRecord);
-        return dataset;
+        return DataProvider.ExecuteDataSet(cmd, out totalRecord);
     }
 }

@@ -137,8 +137,7 @@ public static class SanPham_BLL
         cmd.Parameters.AddWithValue("@LSP_ID", _LSP_ID);
         cmd.Parameters.AddWithValue("@PageIndex", pageIndex);
         cmd.Parameters.AddWithValue("@PageSize", pageSize);
-        DataSet dataset = DataProvider.ExecuteDataSet(cmd, out totalRecord);
-        return dataset;
+        return DataProvider.ExecuteDataSet(cmd, out totalRecord);
     }
 
     public static DataSet LayRaTheoHangVaDongXe(long _HangXe_ID, long _DongXe_ID, int pageIndex, int pageSize, out int totalRecord)
@@ -150,8 +149,7 @@ public static class SanPham_BLL
         cmd.Parameters.AddWithValue("@DongXe_ID", _DongXe_ID);
         cmd.Parameters.AddWithValue("@PageIndex", pageIndex);
         cmd.Parameters.AddWithValue("@PageSize", pageSize);
-        DataSet dataset = DataProvider.ExecuteDataSet(cmd, out totalRecord);
-        return dataset;
+        return DataProvider.ExecuteDataSet(cmd, out totalRecord);
     }
 
     public static DataSet LayRaCacSanPhamKhac(long _sanPhamID)
@@ -187,8 +185,7 @@ public static class SanPham_BLL
         cmd.Parameters.AddWithValue("@TuKhoa", _tukhoa);
         cmd.Parameters.AddWithValue("@PageIndex", pageIndex);
         cmd.Parameters.AddWithValue("@PageSize", pageSize);
-        DataSet dataset = DataProvider.ExecuteDataSet(cmd, out totalRecord);
-        return dataset;
+        return DataProvider.ExecuteDataSet(cmd, out totalRecord);
     }
 
     public static void LayThongTinThongKe(out long tongso, out long sosanphammoi, out long sosanphamhot)

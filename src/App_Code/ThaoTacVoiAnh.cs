@@ -20,7 +20,7 @@ public static class ThaoTacVoiAnh
         //Resize here only if MaxSideSize < nativesize
         if (longestSide > MaxSideSize)
         {
-            double percent = (double)MaxSideSize / (double)longestSide;
+            double percent = (double)MaxSideSize / longestSide;
 
             newWidth = Convert.ToInt32(percent * sourceWidth);
             newHeight = Convert.ToInt32(percent * sourceHeight);
